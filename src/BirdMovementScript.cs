@@ -194,9 +194,13 @@ public class BirdMovementScript : MonoBehaviour {
 		if (headStart) {
 			return;
 		}
-		if (other.collider.tag == "OB") {
+		if (other.collider.tag == "OB" && !dead) {
 			dead = true;
 			birdAnimator.SetTrigger ("Dead");
+			// The run's stars join the wallet, and the distance reached may be the new high score.
+			PlayerPrefs.SetInt ("PlayerStars", PlayerPrefs.GetInt ("PlayerStars") + StarsCount);
+			PlayerPrefs.SetInt ("HighScore", Mathf.Max (PlayerPrefs.GetInt ("HighScore"), (int)transform.position.x));
+			PlayerPrefs.Save ();
 		}
 	}
 

@@ -13,11 +13,11 @@ public class CoinMagnetScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Polled every frame so the icon follows the equipped magnet level; with -1 the sprite is
-		// left unchanged.
-		if (PlayerPrefs.GetInt ("EquipSMAG") == 0) {
+		// Polled every frame so the icon follows the magnet level of the run, which BirdMovementScript
+		// takes from "EquipSMAG" at its Start; with -1 the sprite is left unchanged.
+		if (BirdMovementScript.StarsMagnetNumber == 0) {
 			CoinMagnetImage.sprite = Coin500Sprite;
-		} else if (PlayerPrefs.GetInt ("EquipSMAG") == 1) {
+		} else if (BirdMovementScript.StarsMagnetNumber == 1) {
 			CoinMagnetImage.sprite = Coin1000Sprite;
 		}
 	}

@@ -20,7 +20,7 @@ public class HomeScreenScript : MonoBehaviour {
 			Debug.Log ("Platform Not Supported");
 		}
 
-		starCountText.text = PlayerPrefs.GetInt ("StarCount").ToString ();
+		starCountText.text = PlayerPrefs.GetInt ("PlayerStars").ToString ();
 		int bgIndex = PlayerPrefs.GetInt ("CurrentBG");
 
 		Quaternion rot = new Quaternion (0f, 180f, 0f, 0f);
