@@ -35,6 +35,8 @@ public static class Program {
 				System.Console.Error.WriteLine ("Nothing to press: " + action);
 			}
 		}
+		// Unity saves PlayerPrefs when the application quits.
+		PlayerPrefs.Save ();
 		Scenes.Print ();
 	}
 }

@@ -6,7 +6,7 @@ public class AntiClockWiseRotationScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		r = gameObject.transform.rotation.z;
+		r = gameObject.transform.rotation.eulerAngles.z;
 	}
 	
 	// Update is called once per frame
@@ -15,8 +15,8 @@ public class AntiClockWiseRotationScript : MonoBehaviour {
 
 		// r counts up by one degree per frame and wraps at 360, so the spin rate is tied to frame
 		// rate.
-		if (r == 360) {
-			r = 0;
+		if (r >= 360) {
+			r -= 360;
 		} else {
 			r += 1;
 		}

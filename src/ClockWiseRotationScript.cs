@@ -6,7 +6,7 @@ public class ClockWiseRotationScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		r = gameObject.transform.rotation.z;
+		r = -gameObject.transform.rotation.eulerAngles.z;
 	}
 	
 	// Update is called once per frame
@@ -15,8 +15,8 @@ public class ClockWiseRotationScript : MonoBehaviour {
 		// way.
 		gameObject.transform.rotation = Quaternion.Euler (0, 0, -r);
 
-		if (r == 360) {
-			r = 0;
+		if (r >= 360) {
+			r -= 360;
 		} else {
 			r += 1;
 		}

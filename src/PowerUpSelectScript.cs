@@ -13,7 +13,12 @@ public class PowerUpSelectScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Clears any equipped power-up when this screen opens, so only a choice made here reaches
-		// the run.
+		// the run; one equipped and not played gives its charge back.
+		int Equiped = PlayerPrefs.GetInt (EquipPowerUpName);
+		if (PlayerPrefs.HasKey (EquipPowerUpName) && Equiped != -1) {
+			string EquipedName = Equiped == PowerUpNumber ? PowerUpName : OtherPowerUpName;
+			PlayerPrefs.SetInt (EquipedName, PlayerPrefs.GetInt (EquipedName) + 1);
+		}
 		PlayerPrefs.SetInt (EquipPowerUpName, -1);
 	}
 	

@@ -105,8 +105,9 @@ public class PowerUpSelectTests {
 
 	[Fact]
 	public void EquippingSpendsAChargeAndTheOtherLevelGivesItBack () {
-		Load ("PowerUpSelectScene", ("HS0", 1), ("HS1", 1), ("EquipHS", 0));
-		Assert.Equal (-1, PlayerPrefs.GetInt ("EquipHS"));
+		Load ("PowerUpSelectScene", ("HS0", 1), ("HS1", 0), ("EquipHS", 1));
+		// HS1 was equipped and not played: the screen gives its charge back as it clears the slot.
+		Assert.Equal ((-1, 1), (PlayerPrefs.GetInt ("EquipHS"), PlayerPrefs.GetInt ("HS1")));
 		Press ("UseHS0", "OnPowerUpSelect");
 		Assert.Equal ((0, 1, 0, "Equiped"), (PlayerPrefs.GetInt ("HS0"), PlayerPrefs.GetInt ("HS1"), PlayerPrefs.GetInt ("EquipHS"), Text ("UseHS0")));
 		Press ("UseHS1", "OnPowerUpSelect");

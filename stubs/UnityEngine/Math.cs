@@ -61,6 +61,19 @@ namespace UnityEngine {
 			float cz = System.MathF.Cos (z * half), sz = System.MathF.Sin (z * half);
 			return new Quaternion (cy * sx * cz + sy * cx * sz, sy * cx * cz - cy * sx * sz, cy * cx * sz - sy * sx * cz, cy * cx * cz + sy * sx * sz);
 		}
+
+		/// <summary>
+		/// The angles that Euler takes, each in degrees from 0 up to 360.
+		/// </summary>
+		public Vector3 eulerAngles {
+			get {
+				float ax = System.MathF.Asin (System.Math.Clamp (2f * (w * x - y * z), -1f, 1f));
+				float ay = System.MathF.Atan2 (2f * (w * y + x * z), 1f - 2f * (x * x + y * y));
+				float az = System.MathF.Atan2 (2f * (w * z + x * y), 1f - 2f * (x * x + z * z));
+				float degrees = 180f / System.MathF.PI;
+				return new Vector3 ((ax * degrees + 360f) % 360f, (ay * degrees + 360f) % 360f, (az * degrees + 360f) % 360f);
+			}
+		}
 	}
 
 	public static class Mathf {
