@@ -207,8 +207,7 @@ public class BirdMovementScript : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.tag == "Coin") {
 			// A star is worth MultiplierNumber, e.g. 5 with the larger multiplier.
-			int StarsToAdd = 1 * MultiplierNumber;
-			StarsCount = StarsCount + StarsToAdd;
+			StarsCount += MultiplierNumber;
 			Destroy (other.gameObject);
 		}
 	}
