@@ -24,7 +24,7 @@ public class DestroyItSelfScript : MonoBehaviour {
 		// bird at the end of the boost.
 		if (BirdMovementScript.headStart || BirdMovementScript.GetLife) {
 			if (transform.position.x <= BirdMovementScript.headStartDistance + 5) {
-				gameObject.transform.gameObject.layer = 8;
+				gameObject.layer = 8;
 			}
 		}
 		// Objects more than 125 units behind the bird are removed.
